@@ -29,7 +29,7 @@ public class api_serviciosparametria_services : GxRestService
 	/// Each endpoint is a GET that takes no request body and returns a wrapped JSON list.
 	/// </summary>
 	[OperationContract]
-	[WebInvoke(Method = "GET" , BodyStyle = WebMessageBodyStyle.Wrapped , ResponseFormat = WebMessageFormat.Json , UriTemplate = "/ServiciosParametria/TraerMunicipios/?")]
+	[WebInvoke(Method = "GET" , BodyStyle = WebMessageBodyStyle.Wrapped , ResponseFormat = WebMessageFormat.Json , UriTemplate = "/ServiciosParametria/TraerMunicipios/")]
 	public GxGenericCollection<SdtSDT_Municipio_RESTInterface> gxep_traermunicipios( )
 	{
 		GxGenericCollection<SdtSDT_Municipio_RESTInterface> sdt;
@@ -70,7 +70,7 @@ public class api_serviciosparametria_services : GxRestService
 	}
 
 	[OperationContract]
-	[WebInvoke(Method = "GET" , BodyStyle = WebMessageBodyStyle.Wrapped , ResponseFormat = WebMessageFormat.Json , UriTemplate = "/ServiciosParametria/TraerAgencias/?")]
+	[WebInvoke(Method = "GET" , BodyStyle = WebMessageBodyStyle.Wrapped , ResponseFormat = WebMessageFormat.Json , UriTemplate = "/ServiciosParametria/TraerAgencias/")]
 	public GxGenericCollection<SdtSDT_Agencia_RESTInterface> gxep_traeragencias( )
 	{
 		GxGenericCollection<SdtSDT_Agencia_RESTInterface> sdt;
