@@ -11,8 +11,15 @@ namespace GeneXus.Http.Service
 {
    public class GxRestService
    {
-      // WCF makes a service object per call, so each call gets a context of its own.
-      protected IGxContext context = new GxContext() ;
+      // Mono's WCF may serve every call, at once, through one service object, so the context
+      // belongs to the call's thread: made on first use, and let go by Cleanup.
+      [ThreadStatic]
+      private static IGxContext callContext ;
+
+      protected IGxContext context
+      {
+         get { return callContext ?? (callContext = new GxContext()); }
+      }
 
       // The service's worker is the main object of its call.
       protected bool RunAsMain
@@ -35,6 +42,7 @@ namespace GeneXus.Http.Service
       protected void Cleanup( )
       {
          context.CloseConnections();
+         callContext = null;
       }
    }
 }
