@@ -31,42 +31,36 @@ namespace GeneXus.Data
       {
          get
          {
-            lock (this)
+            if ( connection == null )
             {
-               if ( connection == null )
+               string file = ConfigurationManager.AppSettings["Connection-" + name + "-Datasource"];
+               if ( String.IsNullOrEmpty(file) )
                {
-                  string file = ConfigurationManager.AppSettings["Connection-" + name + "-Datasource"];
-                  if ( String.IsNullOrEmpty(file) )
-                  {
-                     throw new ConfigurationErrorsException("No Connection-" + name + "-Datasource setting");
-                  }
-                  SqliteConnectionStringBuilder settings = new SqliteConnectionStringBuilder();
-                  settings.DataSource = file;
-                  settings.FailIfMissing = true;
-                  SqliteConnection opened = new SqliteConnection(settings.ConnectionString);
-                  opened.Open();
-                  using ( SqliteCommand attach = opened.CreateCommand() )
-                  {
-                     attach.CommandText = "ATTACH DATABASE @file AS dbo";
-                     attach.Parameters.AddWithValue("@file", file);
-                     attach.ExecuteNonQuery();
-                  }
-                  connection = opened;
+                  throw new ConfigurationErrorsException("No Connection-" + name + "-Datasource setting");
                }
-               return connection;
+               SqliteConnectionStringBuilder settings = new SqliteConnectionStringBuilder();
+               settings.DataSource = file;
+               settings.FailIfMissing = true;
+               SqliteConnection opened = new SqliteConnection(settings.ConnectionString);
+               opened.Open();
+               using ( SqliteCommand attach = opened.CreateCommand() )
+               {
+                  attach.CommandText = "ATTACH DATABASE @file AS dbo";
+                  attach.Parameters.AddWithValue("@file", file);
+                  attach.ExecuteNonQuery();
+               }
+               connection = opened;
             }
+            return connection;
          }
       }
 
       public void Close( )
       {
-         lock (this)
+         if ( connection != null )
          {
-            if ( connection != null )
-            {
-               connection.Dispose();
-               connection = null;
-            }
+            connection.Dispose();
+            connection = null;
          }
       }
    }

@@ -1,5 +1,6 @@
 // Stand-in for the runtime's application context (GeneXus.Application), written from its
 // callers in src/: it keeps the data stores of one caller, opened on first use, and closes them.
+// Each call and each submitted procedure has a context of its own, used on one thread.
 using System;
 using System.Collections.Generic;
 using GeneXus.Data;
@@ -31,16 +32,13 @@ namespace GeneXus.Application
 
       public IGxDataStore GetDataStore( string name )
       {
-         lock (dataStores)
+         GxDataStore dataStore;
+         if ( ! dataStores.TryGetValue(name, out dataStore) )
          {
-            GxDataStore dataStore;
-            if ( ! dataStores.TryGetValue(name, out dataStore) )
-            {
-               dataStore = new GxDataStore(name);
-               dataStores.Add(name, dataStore);
-            }
-            return dataStore;
+            dataStore = new GxDataStore(name);
+            dataStores.Add(name, dataStore);
          }
+         return dataStore;
       }
 
       // There are no web themes in this back end.
@@ -55,12 +53,9 @@ namespace GeneXus.Application
 
       public void CloseConnections( )
       {
-         lock (dataStores)
+         foreach ( GxDataStore dataStore in dataStores.Values )
          {
-            foreach ( GxDataStore dataStore in dataStores.Values )
-            {
-               dataStore.Close();
-            }
+            dataStore.Close();
          }
       }
    }
