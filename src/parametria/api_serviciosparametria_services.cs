@@ -53,7 +53,7 @@ public class api_serviciosparametria_services : GxRestService
 			worker.cleanup( );
 			// The worker's collection is wrapped in the REST interface type so the endpoint
 			// returns the generic REST collection instead of the worker's own collection type.
-			sdt=new GxGenericCollection<SdtSDT_Municipio_RESTInterface>((IGxCollection) (gxrRestAux));
+			sdt=new GxGenericCollection<SdtSDT_Municipio_RESTInterface>(gxrRestAux);
 			return sdt;
 		}
 		catch (Exception e)
@@ -86,7 +86,7 @@ public class api_serviciosparametria_services : GxRestService
 			GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Agencia> gxrRestAux = new GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Agencia>() ;
 			worker.gxep_traeragencias( out  gxrRestAux) ;
 			worker.cleanup( );
-			sdt=new GxGenericCollection<SdtSDT_Agencia_RESTInterface>((IGxCollection) (gxrRestAux));
+			sdt=new GxGenericCollection<SdtSDT_Agencia_RESTInterface>(gxrRestAux);
 			return sdt;
 		}
 		catch (Exception e)
@@ -119,7 +119,7 @@ public class api_serviciosparametria_services : GxRestService
 			// is left out, the shown code adds no check of its own.
 			worker.gxep_traerasuntotipos( AsuntoTipo ,  out gxrRestAux) ;
 			worker.cleanup( );
-			sdt=new GxGenericCollection<SdtSDT_AsuntoTipo_RESTInterface>((IGxCollection) (gxrRestAux));
+			sdt=new GxGenericCollection<SdtSDT_AsuntoTipo_RESTInterface>(gxrRestAux);
 			return sdt;
 		}
 		catch (Exception e)
