@@ -13,10 +13,6 @@ namespace GeneXus.Utils
 
    public class GXBaseCollection<T> : List<T>, IGxCollection
    {
-      public GXBaseCollection( )
-      {
-      }
-
       public GXBaseCollection( IGxContext context , string type , string nameSpace )
       {
       }

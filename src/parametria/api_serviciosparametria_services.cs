@@ -32,7 +32,6 @@ public class api_serviciosparametria_services : GxRestService
 	[WebInvoke(Method = "GET" , BodyStyle = WebMessageBodyStyle.Wrapped , ResponseFormat = WebMessageFormat.Json , UriTemplate = "/ServiciosParametria/TraerMunicipios/")]
 	public GxGenericCollection<SdtSDT_Municipio_RESTInterface> gxep_traermunicipios( )
 	{
-		GxGenericCollection<SdtSDT_Municipio_RESTInterface> sdt;
 		/* Use a try/catch clause in order to return an error code if an exception ocurrs. */
 		try
 		{
@@ -44,17 +43,14 @@ public class api_serviciosparametria_services : GxRestService
 			}
 			api_serviciosparametria worker = new api_serviciosparametria(context) ;
 			worker.IsMain = RunAsMain ;
-			GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Municipio> gxrRestAux = new GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Municipio>() ;
-			// The out parameter replaces the empty collection made on the line above, so that
-			// instance only serves as a placeholder for the out argument.
+			GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Municipio> gxrRestAux ;
 			worker.gxep_traermunicipios( out  gxrRestAux) ;
 			// The worker is cleaned up before the wrapping and return, while the finally block
 			// still cleans up the service itself on every path.
 			worker.cleanup( );
 			// The worker's collection is wrapped in the REST interface type so the endpoint
 			// returns the generic REST collection instead of the worker's own collection type.
-			sdt=new GxGenericCollection<SdtSDT_Municipio_RESTInterface>(gxrRestAux);
-			return sdt;
+			return new GxGenericCollection<SdtSDT_Municipio_RESTInterface>(gxrRestAux);
 		}
 		catch (Exception e)
 		{
@@ -73,7 +69,6 @@ public class api_serviciosparametria_services : GxRestService
 	[WebInvoke(Method = "GET" , BodyStyle = WebMessageBodyStyle.Wrapped , ResponseFormat = WebMessageFormat.Json , UriTemplate = "/ServiciosParametria/TraerAgencias/")]
 	public GxGenericCollection<SdtSDT_Agencia_RESTInterface> gxep_traeragencias( )
 	{
-		GxGenericCollection<SdtSDT_Agencia_RESTInterface> sdt;
 		/* Use a try/catch clause in order to return an error code if an exception ocurrs. */
 		try
 		{
@@ -83,11 +78,10 @@ public class api_serviciosparametria_services : GxRestService
 			}
 			api_serviciosparametria worker = new api_serviciosparametria(context) ;
 			worker.IsMain = RunAsMain ;
-			GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Agencia> gxrRestAux = new GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Agencia>() ;
+			GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Agencia> gxrRestAux ;
 			worker.gxep_traeragencias( out  gxrRestAux) ;
 			worker.cleanup( );
-			sdt=new GxGenericCollection<SdtSDT_Agencia_RESTInterface>(gxrRestAux);
-			return sdt;
+			return new GxGenericCollection<SdtSDT_Agencia_RESTInterface>(gxrRestAux);
 		}
 		catch (Exception e)
 		{
@@ -104,7 +98,6 @@ public class api_serviciosparametria_services : GxRestService
 	[WebInvoke(Method = "GET" , BodyStyle = WebMessageBodyStyle.Wrapped , ResponseFormat = WebMessageFormat.Json , UriTemplate = "/ServiciosParametria/TraerAsuntoTipos/?AsuntoTipo={AsuntoTipo}")]
 	public GxGenericCollection<SdtSDT_AsuntoTipo_RESTInterface> gxep_traerasuntotipos( string AsuntoTipo )
 	{
-		GxGenericCollection<SdtSDT_AsuntoTipo_RESTInterface> sdt;
 		/* Use a try/catch clause in order to return an error code if an exception ocurrs. */
 		try
 		{
@@ -114,13 +107,12 @@ public class api_serviciosparametria_services : GxRestService
 			}
 			api_serviciosparametria worker = new api_serviciosparametria(context) ;
 			worker.IsMain = RunAsMain ;
-			GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_AsuntoTipo> gxrRestAux = new GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_AsuntoTipo>() ;
+			GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_AsuntoTipo> gxrRestAux ;
 			// AsuntoTipo comes from the query string and is passed on unchanged; if the parameter
-			// is left out, the shown code adds no check of its own.
+			// is left out, this method adds no check of its own.
 			worker.gxep_traerasuntotipos( AsuntoTipo ,  out gxrRestAux) ;
 			worker.cleanup( );
-			sdt=new GxGenericCollection<SdtSDT_AsuntoTipo_RESTInterface>(gxrRestAux);
-			return sdt;
+			return new GxGenericCollection<SdtSDT_AsuntoTipo_RESTInterface>(gxrRestAux);
 		}
 		catch (Exception e)
 		{
