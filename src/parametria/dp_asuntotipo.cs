@@ -96,7 +96,6 @@ namespace GeneXus.Programs.pqrsf_back.parametria
             A43AsuntoTipo = P00012_A43AsuntoTipo[0];
             A5AsuntoTipoID = P00012_A5AsuntoTipoID[0];
             A46AsuntoTipoNom = P00012_A46AsuntoTipoNom[0];
-            A43AsuntoTipo = P00012_A43AsuntoTipo[0];
             Gxm1sdt_asuntotipo = new SdtSDT_AsuntoTipo(context);
             // Adding before the fields are set is fine because the collection holds the reference,
             // not a copy.
