@@ -127,7 +127,6 @@ namespace GeneXus.Programs.pqrsf_back.formulario
       public override void initialize( )
       {
          AV10SDT_Agencias = new GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Agencia>( context, "SDT_Agencia", "PQRSF_Back");
-         scmdbuf = "";
          P000F2_A97AgenciaID = new short[1] ;
          P000F2_A98AgenciaNombre = new string[] {""} ;
          A98AgenciaNombre = "";
@@ -144,7 +143,6 @@ namespace GeneXus.Programs.pqrsf_back.formulario
 
       private IGxDataStore dsMasterOpitaCore ;
       private IGxDataStore dsDefault ;
-      private string scmdbuf ;
       private short A97AgenciaID ;
       private string A98AgenciaNombre ;
       private short[] P000F2_A97AgenciaID ;

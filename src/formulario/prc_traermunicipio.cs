@@ -123,7 +123,6 @@ namespace GeneXus.Programs.pqrsf_back.formulario
       public override void initialize( )
       {
          AV9SDT_Municipios = new GXBaseCollection<GeneXus.Programs.pqrsf_back.parametria.SdtSDT_Municipio>( context, "SDT_Municipio", "PQRSF_Back");
-         scmdbuf = "";
          P000D2_A50MunicipioID = new string[] {""} ;
          P000D2_A56MunicipioDepartamento = new string[] {""} ;
          P000D2_A48PaisID = new string[] {""} ;
@@ -144,7 +143,6 @@ namespace GeneXus.Programs.pqrsf_back.formulario
 
       private IGxDataStore dsMasterOpitaCore ;
       private IGxDataStore dsDefault ;
-      private string scmdbuf ;
       private string A50MunicipioID ;
       private string A56MunicipioDepartamento ;
       private string A48PaisID ;

@@ -124,7 +124,6 @@ namespace GeneXus.Programs.pqrsf_back.parametria
 
       public override void initialize( )
       {
-         scmdbuf = "";
          A43AsuntoTipo = "";
          P00012_A4AsuntoID = new Guid[] {Guid.Empty} ;
          P00012_A43AsuntoTipo = new string[] {""} ;
@@ -147,7 +146,6 @@ namespace GeneXus.Programs.pqrsf_back.parametria
       private IGxDataStore dsDataStore2 ;
       private IGxDataStore dsMasterOpitaCore ;
       private IGxDataStore dsDefault ;
-      private string scmdbuf ;
       private string AV5AsuntoTipo ;
       private string A43AsuntoTipo ;
       private string A46AsuntoTipoNom ;
